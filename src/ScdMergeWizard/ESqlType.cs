@@ -1,0 +1,9 @@
+namespace ScdMergeWizard
+{
+    public enum ESqlType
+    {
+        Merge,
+
+        InsertUpdateDelete
+    }
+}
