@@ -1,0 +1,10 @@
+namespace MergeWizard.Query
+{
+	public enum EDateFromMode
+	{
+		CurrentDateTime,
+		MinDateTime,
+		Null,
+		Custom
+	}
+}

@@ -1,0 +1,9 @@
+namespace MergeWizard.Query
+{
+	public enum EDateToDateFromOverlap
+	{
+		DateToEqualsDateFrom,
+		DateToEqualsDateFromMinusOneDay,
+		DateFromEqualsDateToPlusOneDay
+	}
+}

@@ -1,0 +1,9 @@
+namespace MergeWizard.Query
+{
+	public enum EDateToMode
+	{
+		MaxDateTime,
+		Null,
+		Custom
+	}
+}

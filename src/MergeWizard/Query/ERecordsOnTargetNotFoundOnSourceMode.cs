@@ -1,0 +1,9 @@
+namespace MergeWizard.Query
+{
+	public enum ERecordsOnTargetNotFoundOnSourceMode
+	{
+		UpdateDateTo,
+		PhysicallyDelete,
+		DoNothing
+	}
+}
