@@ -10,7 +10,8 @@ namespace MergeWizard
 		/// </summary>
 		public static void NewEx(Exception ex)
 		{
-			new ExceptionForm(ex).ShowDialog();
+			using (ExceptionForm form = new ExceptionForm(ex))
+				form.ShowDialog();
 		}
 	}
 }

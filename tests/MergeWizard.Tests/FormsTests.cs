@@ -28,11 +28,12 @@ namespace MergeWizard.Tests
 		public void NewExShowsTheExceptionUntilClosed()
 		{
 			Exception ex = new InvalidOperationException("Connection lost");
-			List<Form> closed = Dialogs.CloseWhile(() => MyExceptionHandler.NewEx(ex));
+			List<string> texts = null;
+			List<Form> closed = Dialogs.CloseWhile(() => MyExceptionHandler.NewEx(ex), shown => texts = shown.Controls.Cast<Control>().Select(control => control.Text).ToList());
 
-			ExceptionForm form = closed.OfType<ExceptionForm>().First();
-			Assert.Contains(form.Controls.Cast<Control>(), control => control.Text == "Connection lost");
-			Assert.Contains(form.Controls.OfType<TextBox>(), textBox => textBox.Text == ex.ToString());
+			Assert.Contains("Connection lost", texts);
+			Assert.Contains(ex.ToString(), texts);
+			Assert.True(closed.OfType<ExceptionForm>().Single().IsDisposed);
 		}
 
 		private class DrawableImageComboBox : ImageComboBox

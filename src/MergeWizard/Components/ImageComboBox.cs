@@ -62,8 +62,9 @@ namespace MergeWizard.Components
             }
 
             e.Graphics.DrawImage(item.Image, r);
-            e.Graphics.DrawString(item.Text, font, new SolidBrush(ForeColor),
-                new Rectangle(e.Bounds.X + r.Width + 2, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
+            using (SolidBrush brush = new SolidBrush(ForeColor))
+                e.Graphics.DrawString(item.Text, font, brush,
+                    new Rectangle(e.Bounds.X + r.Width + 2, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
         }
     }
 }
