@@ -53,7 +53,7 @@ namespace MergeWizard.Components
 
             try
             {
-                item = (ImageComboBoxItem)_imagedItems[e.Index];
+                item = _imagedItems[e.Index];
             }
             catch (InvalidCastException)
             {
