@@ -23,9 +23,9 @@ namespace MergeWizard.Recent
 		/// </summary>
 		public RecentFile FromFileString(string fileString)
 		{
-			string[] tempArray = Regex.Split(fileString, "\t");
-			LastDateOfUsage = DateTime.Parse(tempArray[0]);
-			FileName = tempArray[1];
+			string[] fields = Regex.Split(fileString, "\t");
+			LastDateOfUsage = DateTime.Parse(fields[0]);
+			FileName = fields[1];
 
 			return this;
 		}
